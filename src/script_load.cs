@@ -1,0 +1,21 @@
+using UnityEngine;
+
+using Torsato.Lib;
+using Torsato.Adventure;
+
+using LitJson;
+
+public class script_load : MonoBehaviour {
+
+	public string ScriptFileName = string.Empty;
+
+	// Use this for initialization
+	void Start () {
+		// ScriptFileName must name a text asset under AdventureData, or reading its text throws.
+		TextAsset dataAssetText = Resources.Load("AdventureData/"+ScriptFileName) as TextAsset;
+		AdventureData[]  AdventureDataList = JsonMapper.ToObject<AdventureData[]>(dataAssetText.text);
+		// Only the first entry is converted.
+		AdventureData data = AdventureDataList[0];
+		data.ScriptConvert_NewFormat();
+	}
+}
