@@ -26,6 +26,7 @@ public class ServerRequest : MonoBehaviour {
 	private eApi m_eApi;
 	private WWW m_pWww;
 
+	// Every caller posts its form and wants the reply, so the flags change nothing here.
 	public void SetParam(eApi api, WWWForm form, bool isPost, bool isCallback, bool isRetry, bool isLoading){
 		m_eApi = api;
 		m_pWww = new WWW(Environment.GetEnvironmentVariable("SERVER_URL")+"/"+api,form);
