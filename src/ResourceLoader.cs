@@ -10,14 +10,14 @@ public static class ResourceLoader {
 
 	public static void SetResourcePath(string localPath, string serverUrl){
 		s_localPath = localPath;
-		// SERVER_URL, where set, points at this machine's server in place of the one handed in.
-		s_serverUrl = Environment.GetEnvironmentVariable("SERVER_URL") ?? serverUrl;
+		s_serverUrl = serverUrl;
 	}
 
 	public static AudioClip LoadAudioClip(string path){
 		string local = Path.Combine(s_localPath ?? Application.persistentDataPath, path);
 		if(!File.Exists(local)){
-			WWW download = new WWW((s_serverUrl ?? Environment.GetEnvironmentVariable("SERVER_URL"))+"/"+path);
+			// SERVER_URL, where set, points at this machine's server in place of the one handed in.
+			WWW download = new WWW((Environment.GetEnvironmentVariable("SERVER_URL") ?? s_serverUrl)+"/"+path);
 			if(download.error != null){
 				Debug.Log(string.Format("resource {0} error: {1}",path,download.error));
 				return null;
