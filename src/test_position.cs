@@ -12,9 +12,8 @@ public class test_position : MonoBehaviour {
 			Debug.Log("input pos = " + input_pos);
 			Vector3 ws_pos = ui_camera.ScreenToWorldPoint(input_pos);
 
-			// The world point is turned into this object's local space and reused as the mark's
-			// local position.
-			Vector3 texture_position = transform.InverseTransformPoint(ws_pos);
+			// The world point is turned into the parent's local space, where the mark is placed.
+			Vector3 texture_position = parent.InverseTransformPoint(ws_pos);
 			GameObject mark = Instantiate(MarkPrefab) as GameObject;
 			mark.transform.parent = parent;
 			mark.transform.localPosition = texture_position;
