@@ -18,8 +18,7 @@ public class ChapterPopup : TorsatoBasePopup
 
         // Drops the 10-character "ChapterBtn" prefix, so "ChapterBtn3" gives 3; Parse throws if
         // the rest is not digits.
-        string buf=name.Remove(0,10);
-        int chapter=System.Int32.Parse(buf);
+        int chapter=System.Int32.Parse(name.Remove(0,10));
         Debug.Log("selected chapter = "+chapter);
         m_pSoundMng.PlaySe(Torsato.Lib.SoundManager.eSe.Decide);
     }
