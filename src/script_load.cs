@@ -15,7 +15,6 @@ public class script_load : MonoBehaviour {
 		TextAsset dataAssetText = Resources.Load("AdventureData/"+ScriptFileName) as TextAsset;
 		AdventureData[]  AdventureDataList = JsonMapper.ToObject<AdventureData[]>(dataAssetText.text);
 		// Only the first entry is converted.
-		AdventureData data = AdventureDataList[0];
-		data.ScriptConvert_NewFormat();
+		AdventureDataList[0].ScriptConvert_NewFormat();
 	}
 }
